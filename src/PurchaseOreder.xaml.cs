@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Browser;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
-using System.Windows.Media.Animation;
 using PurchaseOrder.CrmService;
 
 

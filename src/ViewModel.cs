@@ -7,11 +7,7 @@ using System.ServiceModel;
 using System.Windows.Browser;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Documents;
-using System.Windows.Ink;
 using System.Windows.Input;
-using System.Windows.Media.Animation;
-using Telerik.Windows.Data;
 using System.Collections.ObjectModel;
 
 
@@ -612,7 +608,7 @@ namespace PurchaseOrder
                         foreach (var obj in products)
                         {
                             total += obj.SWTCost;
-                            totalCost += po.Price * po.Quantity;
+                            totalCost += obj.Price * obj.Quantity;
                         }
                     }
                     // These header amounts are provisional. Once all line items exist,
