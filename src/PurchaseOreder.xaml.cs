@@ -43,7 +43,7 @@ namespace PurchaseOrder
                 // Both lookups go through the browser script bridge; if Xrm is absent the URL
                 // stays empty and no window opens.
                 ScriptObject xrmObject = (ScriptObject)((ScriptObject)System.Windows.Browser.HtmlPage.Window).GetProperty("parent");
-                ScriptObject xrm = (ScriptObject)((ScriptObject)System.Windows.Browser.HtmlPage.Window).GetProperty("Xrm");
+                ScriptObject xrm = (ScriptObject)System.Windows.Browser.HtmlPage.Window.GetProperty("Xrm");
                 if (xrm != null)
                 {
                     ScriptObject page = (ScriptObject)xrm.GetProperty("Page");

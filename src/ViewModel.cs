@@ -249,7 +249,7 @@ namespace PurchaseOrder
         {
             if (value != null && value != string.Empty)
             {
-                string[] data = ((string)value).ToString().Split(',');
+                string[] data = value.Split(',');
 
                 if (SalesOrderProductsList != null)
                 {
@@ -467,7 +467,7 @@ namespace PurchaseOrder
                 }
             };
 
-            service = (OrganizationServiceClient)SilverlightUtility.GetSoapService();
+            service = SilverlightUtility.GetSoapService();
             service.RetrieveMultipleAsync(querySOD);
             service.RetrieveMultipleCompleted +=
                 new EventHandler<RetrieveMultipleCompletedEventArgs>(service_SalesOrderDetailsRetrieveMultipleCompleted);
@@ -616,7 +616,7 @@ namespace PurchaseOrder
                     // gathered in CreatePLineItem.
                     poEntity["lantebex_subtotal"] = new Money() { Value = totalCost };
                     poEntity["lantebex_totalamount"] = new Money() { Value = totalCost };
-                    service = (OrganizationServiceClient)SilverlightUtility.GetSoapService();
+                    service = SilverlightUtility.GetSoapService();
                     service.CreateAsync(poEntity);
                     service.CreateCompleted += new EventHandler<CreateCompletedEventArgs>(service_PurchaseOrderCreateCompleted);
                 }
@@ -708,7 +708,7 @@ namespace PurchaseOrder
             totaltax += sop.TAX;
             if (sop.SupplierId != Guid.Empty)
                 pLineItemEntity["lantebex_supplier"] = new EntityReference() { Id = sop.SupplierId, LogicalName = "lantebex_suppliers" };
-            service = (OrganizationServiceClient)SilverlightUtility.GetSoapService();
+            service = SilverlightUtility.GetSoapService();
             service.CreateAsync(pLineItemEntity);
             service.CreateCompleted += new EventHandler<CreateCompletedEventArgs>(service_PurchaseOrderLineItemCreateCompleted);
 
@@ -787,7 +787,7 @@ namespace PurchaseOrder
                        }
                 };
 
-                service = (OrganizationServiceClient)SilverlightUtility.GetSoapService();
+                service = SilverlightUtility.GetSoapService();
                 service.ExecuteAsync(request);
                 service.ExecuteCompleted +=
                     new EventHandler<ExecuteCompletedEventArgs>(service_EtcExecuteCompleted);
