@@ -40,9 +40,8 @@ namespace PurchaseOrder
            
             try
             {
-                // Both lookups go through the browser script bridge; if Xrm is absent the URL
+                // The lookup goes through the browser script bridge; if Xrm is absent the URL
                 // stays empty and no window opens.
-                ScriptObject xrmObject = (ScriptObject)((ScriptObject)System.Windows.Browser.HtmlPage.Window).GetProperty("parent");
                 ScriptObject xrm = (ScriptObject)System.Windows.Browser.HtmlPage.Window.GetProperty("Xrm");
                 if (xrm != null)
                 {
@@ -121,7 +120,6 @@ namespace PurchaseOrder
             
             foreach (string entityname in entitynames)
             {
-                string objectname = entityname;
                 OrganizationRequest request = new OrganizationRequest();
 
                 request.RequestName = "RetrieveEntity";
@@ -130,7 +128,7 @@ namespace PurchaseOrder
                 request.Parameters.Add(new CrmService.KeyValuePair<string, object>()
                 {
                     Key = "LogicalName",
-                    Value = objectname
+                    Value = entityname
                 });
                 request.Parameters.Add(new CrmService.KeyValuePair<string, object>()
                 {

@@ -344,13 +344,12 @@ namespace PurchaseOrder
 
                 if (check == 1)
                 {
-                    object value = null;
                     try
                     {
                         // The view stays disabled until page script calls supllierLookupSet. The
                         // Invoke return value is not used on this path.
                         IsEnabled = false;
-                        value = HtmlPage.Window.Invoke("showLookup", ObjectTypeCodes["lantebex_suppliers"], onpremise);
+                        HtmlPage.Window.Invoke("showLookup", ObjectTypeCodes["lantebex_suppliers"], onpremise);
                     }
                     catch { }
                 }
@@ -633,9 +632,8 @@ namespace PurchaseOrder
                 // made by earlier clicks.
                 IsBusy = false;
                 CreateIsEnabled = true;
-                var messageBoxResult = MessageBox.Show("Purchase Order(s) Created Successfully", "", MessageBoxButton.OK);
-                var tf = new PurchaseOreder(polist);
-                tf.Show();
+                MessageBox.Show("Purchase Order(s) Created Successfully", "", MessageBoxButton.OK);
+                new PurchaseOreder(polist).Show();
             }
 
 
@@ -772,7 +770,6 @@ namespace PurchaseOrder
         {
             foreach (string name in entitynames)
             {
-                string str = name;
                 // RetrieveEntity with EntityFilters.Entity returns entity-level metadata, which is
                 // enough to read ObjectTypeCode.
                 OrganizationRequest request = new OrganizationRequest
@@ -780,7 +777,7 @@ namespace PurchaseOrder
                     RequestName = "RetrieveEntity",
                     Parameters = new ParameterCollection()
                        {
-                        { new global::PurchaseOrder.CrmService.KeyValuePair<string, object>() { Key = "LogicalName", Value = str } },
+                        { new global::PurchaseOrder.CrmService.KeyValuePair<string, object>() { Key = "LogicalName", Value = name } },
                         { new global::PurchaseOrder.CrmService.KeyValuePair<string, object>() { Key = "MetadataId", Value = new Guid("00000000-0000-0000-0000-000000000000") } },
                         { new global::PurchaseOrder.CrmService.KeyValuePair<string, object>() { Key = "RetrieveAsIfPublished", Value = false } },
                         { new global::PurchaseOrder.CrmService.KeyValuePair<string, object>() { Key = "EntityFilters", Value = EntityFilters.Entity } }
