@@ -133,7 +133,7 @@ namespace PurchaseOrder
                 request.Parameters.Add(new CrmService.KeyValuePair<string, object>()
                 {
                     Key = "MetadataId",
-                    Value = new Guid("00000000-0000-0000-0000-000000000000")
+                    Value = Guid.Empty
                 });
                 request.Parameters.Add(new CrmService.KeyValuePair<string, object>()
                 {

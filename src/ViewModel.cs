@@ -778,7 +778,7 @@ namespace PurchaseOrder
                     Parameters = new ParameterCollection()
                        {
                         { new global::PurchaseOrder.CrmService.KeyValuePair<string, object>() { Key = "LogicalName", Value = name } },
-                        { new global::PurchaseOrder.CrmService.KeyValuePair<string, object>() { Key = "MetadataId", Value = new Guid("00000000-0000-0000-0000-000000000000") } },
+                        { new global::PurchaseOrder.CrmService.KeyValuePair<string, object>() { Key = "MetadataId", Value = Guid.Empty } },
                         { new global::PurchaseOrder.CrmService.KeyValuePair<string, object>() { Key = "RetrieveAsIfPublished", Value = false } },
                         { new global::PurchaseOrder.CrmService.KeyValuePair<string, object>() { Key = "EntityFilters", Value = EntityFilters.Entity } }
                        }
