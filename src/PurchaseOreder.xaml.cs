@@ -70,26 +70,26 @@ namespace PurchaseOrder
             {
 
                 string data = (System.Windows.Browser.HtmlPage.Document.QueryString["data"] != null) ? System.Windows.Browser.HtmlPage.Document.QueryString["data"] : "";
-                string[] userDetails = data.Split(',');
+                string[] orderDetails = data.Split(',');
                 // The third comma-separated field of the "data" query value is read as the version
                 // number, so fewer than three fields throws an index error here.
-                string sVersionPart = userDetails[2];
+                string sVersionPart = orderDetails[2];
                 int currentVersionPart = Convert.ToInt16(sVersionPart);
-                string webResourceName = string.Empty;
+                string recordUrl = string.Empty;
                 // Above 5 the link opens the record by id alone; otherwise it also passes the
                 // order it was created from.
                 if (currentVersionPart > 5)
                 {
-                    webResourceName = CRMServerUrl + "/main.aspx?etc=" + ObjectTypeCodes["lantebex_purchaseorder"] + "&extraqs=%26id%3d%257b" + pol.Purchaseid + "%257d%26preloadcache%3d1385460144417%26rskey%3d460216344&histKey=384757467&newWindow=true&pagetype=entityrecord&rskey=460216344#761309918";
+                    recordUrl = CRMServerUrl + "/main.aspx?etc=" + ObjectTypeCodes["lantebex_purchaseorder"] + "&extraqs=%26id%3d%257b" + pol.Purchaseid + "%257d%26preloadcache%3d1385460144417%26rskey%3d460216344&histKey=384757467&newWindow=true&pagetype=entityrecord&rskey=460216344#761309918";
                 }
                 else
                 {
-                    webResourceName = CRMServerUrl + "/main.aspx?etc=" + ObjectTypeCodes["lantebex_purchaseorder"] + "&extraqs=%3f_CreateFromId%3d%257b" + pol.Orderid + "%257d%26_CreateFromType%3d1088%26_gridType%3d" + ObjectTypeCodes["lantebex_purchaseorder"] + "%26etc%3d" + ObjectTypeCodes["lantebex_purchaseorder"] + "%26id%3d%257b" + pol.Purchaseid + "%257d%26rskey%3d431769293&pagetype=entityrecord";
+                    recordUrl = CRMServerUrl + "/main.aspx?etc=" + ObjectTypeCodes["lantebex_purchaseorder"] + "&extraqs=%3f_CreateFromId%3d%257b" + pol.Orderid + "%257d%26_CreateFromType%3d1088%26_gridType%3d" + ObjectTypeCodes["lantebex_purchaseorder"] + "%26etc%3d" + ObjectTypeCodes["lantebex_purchaseorder"] + "%26id%3d%257b" + pol.Purchaseid + "%257d%26rskey%3d431769293&pagetype=entityrecord";
                 }
 
                 // The window name "Project" is shared, so each click reuses the same named browser
                 // window.
-                System.Windows.Browser.HtmlPage.Window.Invoke("open", new object[] {webResourceName,"Project",
+                System.Windows.Browser.HtmlPage.Window.Invoke("open", new object[] {recordUrl,"Project",
                      "height=600px,width=1000px,directories=no,resizable=1,scrollbars=1,location=0,status=0,menubar=0,toolbar=0",""});
 
                 System.Windows.Browser.HtmlPopupWindowOptions options = new System.Windows.Browser.HtmlPopupWindowOptions
@@ -158,9 +158,9 @@ namespace PurchaseOrder
             {
                 // Any failure, such as a service fault or a null result, is swallowed and leaves
                 // ObjectTypeCodes as it was.
-                var AccountMetadata = e.Result.Results[0].Value as EntityMetadata;
+                var entityMetadata = e.Result.Results[0].Value as EntityMetadata;
                 ObjectTypeCodes = new Dictionary<string, string>();
-                ObjectTypeCodes.Add(AccountMetadata.LogicalName, AccountMetadata.ObjectTypeCode.ToString());
+                ObjectTypeCodes.Add(entityMetadata.LogicalName, entityMetadata.ObjectTypeCode.ToString());
             }
             catch
             { 

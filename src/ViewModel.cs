@@ -180,7 +180,7 @@ namespace PurchaseOrder
         private DelegateCommand assignsuppliersBtnCommand;
         private DelegateCommand cellcheckboxchecked;
 
-        public void IntializeCommands()
+        public void InitializeCommands()
         {
             createBtnCommand = new DelegateCommand(CreateBtnClick);
             showSupplierLookUpCommand = new DelegateCommand(ShowSupplierLookUp);
@@ -198,7 +198,7 @@ namespace PurchaseOrder
 
         public ViewModel()
         {
-            IntializeCommands();
+            InitializeCommands();
             IsEnabled = true;
             CreateIsEnabled = true;
             // Exposes the [ScriptableMember] methods to page script under the name "purchaseMgr".
@@ -746,12 +746,12 @@ namespace PurchaseOrder
         /// </summary>
         void service_OrderRetrieveCompleted(object sender, RetrieveCompletedEventArgs e)
         {
-            var enitity = e.Result;
-            enitity["new_totalamount"] = totalamount.ToString();
-            enitity["lantebex_subtotal"] = new Money() { Value = totalamount };
-            enitity["lantebex_totaltax"] = new Money() { Value = totaltax };
-            enitity["lantebex_totalamount"] = new Money() { Value = totalamount + totaltax };
-            service.UpdateAsync(enitity);
+            var entity = e.Result;
+            entity["new_totalamount"] = totalamount.ToString();
+            entity["lantebex_subtotal"] = new Money() { Value = totalamount };
+            entity["lantebex_totaltax"] = new Money() { Value = totaltax };
+            entity["lantebex_totalamount"] = new Money() { Value = totalamount + totaltax };
+            service.UpdateAsync(entity);
             service.UpdateCompleted += new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(service_UpdateCompleted);
         }
         /// <summary>
@@ -800,9 +800,9 @@ namespace PurchaseOrder
         {
             try
             {
-                var response = e.Result.Results[0].Value as EntityMetadata;
+                var entityMetadata = e.Result.Results[0].Value as EntityMetadata;
                 ObjectTypeCodes = new Dictionary<string, string>();
-                ObjectTypeCodes.Add(response.LogicalName, response.ObjectTypeCode.ToString());
+                ObjectTypeCodes.Add(entityMetadata.LogicalName, entityMetadata.ObjectTypeCode.ToString());
             }
             catch { }
         }
