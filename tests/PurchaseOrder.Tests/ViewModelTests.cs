@@ -16,7 +16,7 @@ namespace PurchaseOrder.Tests
     /// Each test starts the app against a new stand-in CRM holding four lines of the order and one of another
     /// order, then goes on behind the licence check as its success path does.
     /// </summary>
-    public class JobTests : IDisposable
+    public class ViewModelTests : IDisposable
     {
         readonly OrganizationService crm = new OrganizationService();
         readonly Guid orderId = Guid.NewGuid();
@@ -26,7 +26,7 @@ namespace PurchaseOrder.Tests
         readonly ViewModel viewModel;
         readonly IList<SOrderProducts> rows;
 
-        public JobTests()
+        public ViewModelTests()
         {
             AddLine(orderId, "Widget", 10m, 3m, 2.499m);
             AddLine(orderId, null, 5m, 4m, 1.5m);
