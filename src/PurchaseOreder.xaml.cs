@@ -27,7 +27,7 @@ namespace PurchaseOrder
             polist = plist;
             CreatedPurchaseOrder.ItemsSource = polist;
             // The lookup runs asynchronously, so ObjectTypeCodes stays unset until the reply
-            // arrives and a click before then fails when the link is built.
+            // arrives and a click before then builds no link.
             GetObjectTypeCodes(new string[] { "lantebex_purchaseorder" });
         }
 
@@ -65,8 +65,8 @@ namespace PurchaseOrder
             }
 
             // An empty URL means either the lookup threw and the message was shown, or no Xrm
-            // object exists; in both cases no link is built.
-            if (CRMServerUrl != string.Empty)
+            // object exists; in both cases no link is built. Nor is one before the type code is known.
+            if (CRMServerUrl != string.Empty && ObjectTypeCodes != null)
             {
 
                 string data = (System.Windows.Browser.HtmlPage.Document.QueryString["data"] != null) ? System.Windows.Browser.HtmlPage.Document.QueryString["data"] : "";
@@ -156,15 +156,15 @@ namespace PurchaseOrder
         {
             try
             {
-                // Any failure, such as a service fault or a null result, is swallowed and leaves
+                // Any failure, such as a service fault or a null result, is shown and leaves
                 // ObjectTypeCodes as it was.
                 var entityMetadata = e.Result.Results[0].Value as EntityMetadata;
                 ObjectTypeCodes = new Dictionary<string, string>();
                 ObjectTypeCodes.Add(entityMetadata.LogicalName, entityMetadata.ObjectTypeCode.ToString());
             }
-            catch
-            { 
-            
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
             }
         }
     }

@@ -351,7 +351,12 @@ namespace PurchaseOrder
                         IsEnabled = false;
                         HtmlPage.Window.Invoke("showLookup", ObjectTypeCodes["lantebex_suppliers"], onpremise);
                     }
-                    catch { }
+                    catch (Exception ex)
+                    {
+                        // No lookup opened, so no supllierLookupSet call will enable the view again.
+                        IsEnabled = true;
+                        MessageBox.Show(ex.Message);
+                    }
                 }
                 else
                 {
@@ -426,20 +431,27 @@ namespace PurchaseOrder
 
         public void ShowSupplierLookUp(object obj)
         {
-            // Unlike AssignSupplierBtn, this reads the "guid,name" result directly and applies it
-            // only to the selected row. A null result changes nothing.
-            object value = HtmlPage.Window.Invoke("showLookup", ObjectTypeCodes["lantebex_suppliers"], onpremise);
-            if (value != null)
+            try
             {
-                string[] data = value.ToString().Split(',');
-                if (SelectedSalesOrderProduct != null)
+                // Unlike AssignSupplierBtn, this reads the "guid,name" result directly and applies it
+                // only to the selected row. A null result changes nothing.
+                object value = HtmlPage.Window.Invoke("showLookup", ObjectTypeCodes["lantebex_suppliers"], onpremise);
+                if (value != null)
                 {
-                    SelectedSalesOrderProduct.SupplierId = new Guid(data[0]);
-                    SelectedSalesOrderProduct.SupplierName = data[1];
+                    string[] data = value.ToString().Split(',');
+                    if (SelectedSalesOrderProduct != null)
+                    {
+                        SelectedSalesOrderProduct.SupplierId = new Guid(data[0]);
+                        SelectedSalesOrderProduct.SupplierName = data[1];
+
+                    }
+
 
                 }
-
-
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
             }
         }
         #endregion DelegateCommand Actions
@@ -793,7 +805,7 @@ namespace PurchaseOrder
 
         /// <summary>
         /// Each response replaces the whole dictionary, so it holds only the entity from the latest
-        /// response. Failures are swallowed and leave ObjectTypeCodes as it was, which is null
+        /// response. A failure is shown and leaves ObjectTypeCodes as it was, which is null
         /// before the first success.
         /// </summary>
         void service_EtcExecuteCompleted(object sender, ExecuteCompletedEventArgs e)
@@ -804,7 +816,10 @@ namespace PurchaseOrder
                 ObjectTypeCodes = new Dictionary<string, string>();
                 ObjectTypeCodes.Add(entityMetadata.LogicalName, entityMetadata.ObjectTypeCode.ToString());
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         #endregion

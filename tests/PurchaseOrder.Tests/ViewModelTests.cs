@@ -127,6 +127,13 @@ namespace PurchaseOrder.Tests
             Assert.Equal(new[] { supplierB, Guid.Empty, supplierB, Guid.Empty }, rows.Select(row => row.SupplierId));
             Assert.Equal("Supplier B", rows[2].SupplierName);
             Assert.True(viewModel.IsEnabled);
+
+            // Without the supplier type code no lookup opens, so the view must not stay disabled.
+            int shown = Plugin.MessageBoxes.Count;
+            ViewModel.ObjectTypeCodes = null;
+            Plugin.Run(() => viewModel.AssignSuppliersBtnCommand.Execute(null));
+            Assert.True(viewModel.IsEnabled);
+            Assert.Equal(shown + 1, Plugin.MessageBoxes.Count);
         }
 
         [Fact]
@@ -183,11 +190,17 @@ namespace PurchaseOrder.Tests
             PurchaseOrderList created = new PurchaseOrderList { Purchaseid = Guid.NewGuid(), Orderid = orderId, PurchaseOrderNames = "PO -Supplier A", SerialNum = "1" };
             PurchaseOreder.ObjectTypeCodes = null;
             PurchaseOreder window = null;
-            Plugin.Run(() => window = new PurchaseOreder(new ObservableCollection<PurchaseOrderList> { created }));
-            window.CreatedPurchaseOrder.SelectedItem = created;
             string record = crm.Url + "/main.aspx?etc=" + crm.ObjectTypeCode("lantebex_purchaseorder") + "&extraqs=";
 
+            // A click before the type code arrives opens nothing; one after it opens the record.
             List<object[]> opened = OpenOn("?data=SO-1001,Order A,6,1");
+            Plugin.Run(() =>
+            {
+                window = new PurchaseOreder(new ObservableCollection<PurchaseOrderList> { created });
+                window.CreatedPurchaseOrder.SelectedItem = created;
+                window.CreatedPurchaseOrder.ClickLink();
+            });
+            Assert.Empty(opened);
             Plugin.Run(window.CreatedPurchaseOrder.ClickLink);
             Assert.StartsWith(record + "%26id%3d%257b" + created.Purchaseid + "%257d", (string)opened.Single()[0]);
             Assert.Equal("Project", opened.Single()[1]);
