@@ -710,7 +710,7 @@ namespace PurchaseOrder
             pLineItemEntity["lantebex_purchaseorderid"] = new EntityReference() { Id = newPurchaseOrderId, LogicalName = "lantebex_purchaseorder" };
             pLineItemEntity["lantebex_quantity"] = sop.Quantity;
             pLineItemEntity["lantebex_priceperunit"] = new Money() { Value = sop.Price };
-            pLineItemEntity["lantebex_extendendamount"] = new Money() { Value = sop.Price };
+            pLineItemEntity["lantebex_extendendamount"] = new Money() { Value = sop.Price * sop.Quantity };
             pLineItemEntity["lantebex_subtotal"] = new Money() { Value = sop.Price * sop.Quantity };
             pLineItemEntity["lantebex_totalamount"] = new Money() { Value = (sop.Price * sop.Quantity) + sop.TAX };
             pLineItemEntity["lantebex_tax"] = new Money() { Value = sop.TAX };

@@ -173,6 +173,7 @@ namespace PurchaseOrder.Tests
             Assert.Equal(3m, widget["lantebex_quantity"]);
             Assert.Equal(10m, widget.GetAttributeValue<Money>("lantebex_priceperunit").Value);
             Assert.Equal(30m, widget.GetAttributeValue<Money>("lantebex_subtotal").Value);
+            Assert.Equal(30m, widget.GetAttributeValue<Money>("lantebex_extendendamount").Value);
             Assert.Equal(32.5m, widget.GetAttributeValue<Money>("lantebex_totalamount").Value);
             Entity freight = lines.Single(l => (string)l["lantebex_name"] == "Freight");
             Assert.Equal("Freight", freight["lantebex_productdescription"]);
