@@ -422,7 +422,6 @@ namespace PurchaseOrder
         {
 
             CreatePurchaseOrder();
-            IsBusy = false;
         }
 
         public void Selection_Changed(object obj)
@@ -559,6 +558,7 @@ namespace PurchaseOrder
             else
             {
                 MessageBox.Show("Please select Product and Supplier");
+                IsBusy = false;
                 CreateIsEnabled = true;
             }
         }
